@@ -349,8 +349,9 @@ namespace WelsaRioSync
             // could not be parsed, so GameTime always yields a time.
             long time = gameTime != long.MinValue ? gameTime : DateTimeOffset.Now.ToUnixTimeSeconds();
             // The "ddd\nHH:mm" format puts the abbreviated pt-BR weekday and the 24h time on two
-            // lines. This matches the GameTime pattern, where [\s\n] accepts the newline.
-            string text = DateTimeOffset.FromUnixTimeSeconds(time).ToLocalTime().ToString("ddd\nHH:mm", new CultureInfo("pt-BR"));
+            // lines. Accents are stripped ("sáb" gives "sab") so the weekday matches the GameTime
+            // pattern's [A-Za-z]{3}, where [\s\n] accepts the newline.
+            string text = RemoveDiacritics(DateTimeOffset.FromUnixTimeSeconds(time).ToLocalTime().ToString("ddd\nHH:mm", new CultureInfo("pt-BR")));
             // Only the first character is upper-cased, so a weekday returned in lower case is
             // shown capitalised. The rest is kept as formatted. The text is never empty here
             // because the format always yields the time.
@@ -374,7 +375,7 @@ namespace WelsaRioSync
 
             // Same conversion as GetGameTime, but with a space instead of a newline, to fit the
             // single-line JobStartedTime and JobEstimatedTime entries.
-            string text = DateTimeOffset.FromUnixTimeSeconds(time).ToLocalTime().ToString("ddd HH:mm", new CultureInfo("pt-BR"));
+            string text = RemoveDiacritics(DateTimeOffset.FromUnixTimeSeconds(time).ToLocalTime().ToString("ddd HH:mm", new CultureInfo("pt-BR")));
             if (!string.IsNullOrEmpty(text) && text != "null")
             {
                 return text;

@@ -1,5 +1,6 @@
 using System;
 using System.Reflection.Emit;
+using WelsaRioSync.Classes.Effects;
 
 namespace WelsaRioSync.Classes
 {

@@ -1,5 +1,3 @@
-using SimHub.Logging;
-
 namespace WelsaRioSync.Classes
 {
     /// <summary>

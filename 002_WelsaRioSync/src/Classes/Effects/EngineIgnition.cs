@@ -1,0 +1,9 @@
+namespace WelsaRioSync.Classes.Effects
+{
+    public class EngineIgnition : Effects
+    {
+        public EngineIgnition(uint pOrder, bool pActive) : base(pOrder, "Ignição do Motor", pActive)
+        {
+        }
+    }
+}
