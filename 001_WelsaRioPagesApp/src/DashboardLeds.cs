@@ -1,9 +1,6 @@
 using WelsaRio.Class;
 using WelsaRio.Class.App.Config;
-using WelsaRio.Class.App.Controls.ColorWheel;
-using WelsaRio.Class.App.Controls.ColorWheel.Serializer;
 using WelsaRio.Class.App.Controls.DrawImage;
-using WelsaRio.Class.App.JsonTemplates;
 using WelsaRio.Class.App.Output.DashboardLeds;
 using MaterialSkin;
 using MaterialSkin.Controls;
@@ -45,9 +42,6 @@ namespace WelsaRio.Pages.App
 
         private MaterialSkin.MaterialSkinManager materialSkinManager;
 
-        private AppModulesTimer JoystickReceiver;
-
-        private AppModulesNotifyIcon notifyIcon;
         /// <summary>
         /// The parent is only re-shown on close; hiding it before showing this form is left to the
         /// caller.
