@@ -19,7 +19,7 @@ if [ -z "$(pg_lsclusters -h)" ]; then
 fi
 read -r version cluster _ <<< "$(pg_lsclusters -h | head -1)"
 pg_ctlcluster "$version" "$cluster" start 2>/dev/null || true
-until pg_isready -q -h localhost; do sleep 1; done
+for attempt in $(seq 30); do pg_isready -q -h localhost && break; sleep 1; done
 runuser -u postgres -- psql -q -v ON_ERROR_STOP=1 <<'SQL'
 SELECT 'CREATE ROLE welsario LOGIN PASSWORD ''welsario''' WHERE NOT EXISTS (SELECT FROM pg_roles WHERE rolname = 'welsario') \gexec
 SELECT 'CREATE DATABASE welsario OWNER welsario ENCODING ''UTF8'' TEMPLATE template0' WHERE NOT EXISTS (SELECT FROM pg_database WHERE datname = 'welsario') \gexec
