@@ -14,17 +14,15 @@ namespace MaterialSkin
     }
 
     /// <summary>
-    /// The two colours that the managed forms are painted with.
+    /// The colour that the buttons and tab bars of the managed forms are painted with.
     /// </summary>
     public class ColorScheme
     {
         public Color PrimaryColor { get; }
-        public Color AccentColor { get; }
 
-        public ColorScheme(Color pPrimaryColor, Color pAccentColor)
+        public ColorScheme(Color pPrimaryColor)
         {
             PrimaryColor = pPrimaryColor;
-            AccentColor = pAccentColor;
         }
     }
 
@@ -44,7 +42,7 @@ namespace MaterialSkin
 
         private readonly List<MaterialForm> _forms = new List<MaterialForm>();
         private Themes _theme = Themes.LIGHT;
-        private ColorScheme _colorScheme = new ColorScheme(Color.SteelBlue, Color.OrangeRed);
+        private ColorScheme _colorScheme = new ColorScheme(Color.SteelBlue);
 
         public Themes Theme
         {

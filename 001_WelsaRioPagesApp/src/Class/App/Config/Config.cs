@@ -14,7 +14,7 @@ namespace WelsaRio.Class.App.Config
         public static class Theme
         {
             public static MaterialSkinManager.Themes SelectedTheme { get; set; } = MaterialSkinManager.Themes.LIGHT;
-            public static ColorScheme SelectedColorScheme { get; set; } = new ColorScheme(Color.FromArgb(55, 71, 79), Color.FromArgb(255, 109, 0));
+            public static ColorScheme SelectedColorScheme { get; set; } = new ColorScheme(Color.FromArgb(55, 71, 79));
         }
     }
 }
