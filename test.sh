@@ -17,8 +17,13 @@ fi
 if [ -z "$(pg_lsclusters -h)" ]; then
     pg_createcluster "$(ls /usr/lib/postgresql | sort -n | tail -1)" main
 fi
-read -r version cluster _ <<< "$(pg_lsclusters -h | head -1)"
-pg_ctlcluster "$version" "$cluster" start 2>/dev/null || true
+read -r version cluster port status _ <<< "$(pg_lsclusters -h | head -1)"
+if [[ "$status" != online* ]]; then
+    # A server stopped with its sandbox leaves its socket lock behind, and a process that now
+    # has the old PID would make the new server refuse to start.
+    rm -f "/var/run/postgresql/.s.PGSQL.$port" "/var/run/postgresql/.s.PGSQL.$port.lock"
+    pg_ctlcluster "$version" "$cluster" start
+fi
 for attempt in $(seq 30); do pg_isready -q -h localhost && break; sleep 1; done
 runuser -u postgres -- psql -q -v ON_ERROR_STOP=1 <<'SQL'
 SELECT 'CREATE ROLE welsario LOGIN PASSWORD ''welsario''' WHERE NOT EXISTS (SELECT FROM pg_roles WHERE rolname = 'welsario') \gexec
