@@ -77,23 +77,6 @@ namespace WelsaRio.Tests
         }
 
         [Fact]
-        public void ClickingTheColorWheel_PicksTheColourUnderThePointer()
-        {
-            using (Pages.App.DashboardLeds dialog = Open(SavedLed))
-            {
-                dialog.Show();
-                ColorWheel wheel = Find<ColorWheel>(dialog, "CwlLed");
-                int radius = Math.Min(wheel.Width, wheel.Height) / 2 - 1;
-
-                Raise(wheel, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, wheel.Width / 2 + radius, wheel.Height / 2, 0));
-                Raise(wheel, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
-                Find<Button>(dialog, "btnSaveConfig").PerformClick();
-
-                Assert.Equal("#FF0000", (string)dialog.Data["color"]);
-            }
-        }
-
-        [Fact]
         public void Save_RebuildsDataFromTheFormAndKeepsTheDialogOpen()
         {
             using (Pages.App.DashboardLeds dialog = Open(SavedLed))

@@ -27,28 +27,22 @@ namespace MaterialSkin
     }
 
     /// <summary>
-    /// Applies the theme and the colour scheme to every form it manages, again whenever either
-    /// changes.
+    /// Paints every form it manages with the light theme's colours and the colour scheme, again
+    /// whenever the scheme changes.
     /// </summary>
     public class MaterialSkinManager
     {
         public enum Themes
         {
-            LIGHT,
-            DARK
+            LIGHT
         }
 
         public static MaterialSkinManager Instance { get; } = new MaterialSkinManager();
 
         private readonly List<MaterialForm> _forms = new List<MaterialForm>();
-        private Themes _theme = Themes.LIGHT;
         private ColorScheme _colorScheme = new ColorScheme(Color.SteelBlue);
 
-        public Themes Theme
-        {
-            get { return _theme; }
-            set { _theme = value; _forms.ForEach(Apply); }
-        }
+        public Themes Theme { get; set; }
 
         public ColorScheme ColorScheme
         {
@@ -65,7 +59,6 @@ namespace MaterialSkin
 
         private void Apply(Control pControl)
         {
-            bool dark = _theme == Themes.DARK;
             if (pControl is MaterialButton || pControl is MaterialTabSelector)
             {
                 pControl.BackColor = _colorScheme.PrimaryColor;
@@ -73,8 +66,8 @@ namespace MaterialSkin
             }
             else if (pControl is Form || pControl is TabPage || pControl is MaterialLabel)
             {
-                pControl.BackColor = dark ? Color.FromArgb(50, 50, 50) : Color.White;
-                pControl.ForeColor = dark ? Color.White : Color.Black;
+                pControl.BackColor = Color.White;
+                pControl.ForeColor = Color.Black;
             }
 
             foreach (Control child in pControl.Controls)
