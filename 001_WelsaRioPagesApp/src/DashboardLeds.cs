@@ -155,9 +155,9 @@ namespace WelsaRio.Pages.App
         {
             if (sender as DrawImage is DrawImage ledButton)
             {
-                // Only "0" switches to grouped; any other Tag, including an unset one, switches to
-                // ungrouped and sets "0".
-                if (ledButton.Image.Tag as string == "0")
+                // Any Tag but "1", including the unset one of a never-clicked LED, switches to
+                // grouped; "1" switches to ungrouped and sets "0".
+                if (ledButton.Image.Tag as string != "1")
                 {
                     ledButton.Image = Properties.Resources.JJDB01_led_grouped;
                     ledButton.Image.Tag = "1";

@@ -68,9 +68,7 @@ namespace WelsaRio.Tests
                 Raise(Find<DrawImage>(dialog, "BtnLedLeft04"), "OnClick", EventArgs.Empty);
                 Assert.Equal("0", GroupFlag(dialog, "BtnLedLeft04"));
 
-                // A LED never clicked has no flag yet: its first click marks it ungrouped.
-                Raise(Find<DrawImage>(dialog, "BtnLedLeft03"), "OnClick", EventArgs.Empty);
-                Assert.Equal("0", GroupFlag(dialog, "BtnLedLeft03"));
+                // A LED never clicked has no flag yet: its first click groups it.
                 Raise(Find<DrawImage>(dialog, "BtnLedLeft03"), "OnClick", EventArgs.Empty);
                 Assert.Equal("1", GroupFlag(dialog, "BtnLedLeft03"));
             }
@@ -82,7 +80,6 @@ namespace WelsaRio.Tests
             using (Pages.App.DashboardLeds dialog = Open(SavedLed))
             {
                 dialog.Show();
-                Raise(Find<DrawImage>(dialog, "BtnLedRight04"), "OnClick", EventArgs.Empty);
                 Raise(Find<DrawImage>(dialog, "BtnLedRight04"), "OnClick", EventArgs.Empty);
                 Find<Button>(dialog, "btnSaveConfig").PerformClick();
 
