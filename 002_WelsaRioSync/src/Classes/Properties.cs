@@ -65,8 +65,8 @@ namespace WelsaRioSync.Classes
 		public void UpdateValue(PluginManager plugin, bool resetSendData = false)
 		{
 			object data =
-				this._customGetter != null ? (this._customGetter(plugin) ?? null) :
-				plugin.GetPropertyValue(this.SHProperty) ?? null;
+				this._customGetter != null ? this._customGetter(plugin) :
+				plugin.GetPropertyValue(this.SHProperty);
 
 			// Missing data shows as "--"; the send cycle restarts only when the value first
 			// becomes "--".
