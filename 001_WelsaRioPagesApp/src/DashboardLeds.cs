@@ -134,7 +134,7 @@ namespace WelsaRio.Pages.App
                     {
                         foreach (string groupName in new List<string>() { $@"BtnLedLeft0{j}", $@"BtnLedRight0{j}" })
                         {
-                            if (Controls.Find(groupName, true).FirstOrDefault() as DrawImage is DrawImage ledButton)
+                            if (Controls.Find(groupName, true).FirstOrDefault() is DrawImage ledButton)
                             {
                                 if (ledButton.Tag as string == jjNameLed)
                                 {
@@ -153,7 +153,7 @@ namespace WelsaRio.Pages.App
 
         private void GroupLed_Click(object? sender, EventArgs e)
         {
-            if (sender as DrawImage is DrawImage ledButton)
+            if (sender is DrawImage ledButton)
             {
                 // Any Tag but "1", including the unset one of a never-clicked LED, switches to
                 // grouped; "1" switches to ungrouped and sets "0".
@@ -187,7 +187,7 @@ namespace WelsaRio.Pages.App
             {
                 foreach (string groupName in new List<string>() { $@"BtnLedLeft0{j}", $@"BtnLedRight0{j}" })
                 {
-                    if (Controls.Find(groupName, true).FirstOrDefault() as DrawImage is DrawImage ledButton)
+                    if (Controls.Find(groupName, true).FirstOrDefault() is DrawImage ledButton)
                     {
                         if (ledButton.Image.Tag as string == "1")
                         {
