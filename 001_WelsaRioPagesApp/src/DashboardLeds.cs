@@ -244,13 +244,13 @@ namespace WelsaRio.Pages.App
             btnSaveConfig = new MaterialButton();
             tbcAction = new MaterialTabControl();
             tabGeneral = new TabPage();
-            pnlMouse = new Panel();
+            pnlGeneral = new Panel();
             CmbPropertyChoiced = new MaterialComboBox();
             tabColor = new TabPage();
-            pnlKeyboardText = new Panel();
+            pnlColor = new Panel();
             CwlLed = new Cyotek.Windows.Forms.ColorWheel();
             tabGroup = new TabPage();
-            pnlKeyboardKey = new Panel();
+            pnlGroup = new Panel();
             BtnLedLeft01 = new DrawImage();
             TxtGroupDescription = new MaterialLabel();
             BtnLedLeft02 = new DrawImage();
@@ -264,11 +264,11 @@ namespace WelsaRio.Pages.App
             tbsAction = new MaterialTabSelector();
             tbcAction.SuspendLayout();
             tabGeneral.SuspendLayout();
-            pnlMouse.SuspendLayout();
+            pnlGeneral.SuspendLayout();
             tabColor.SuspendLayout();
-            pnlKeyboardText.SuspendLayout();
+            pnlColor.SuspendLayout();
             tabGroup.SuspendLayout();
-            pnlKeyboardKey.SuspendLayout();
+            pnlGroup.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)pictureBox1).BeginInit();
             SuspendLayout();
             // 
@@ -343,7 +343,7 @@ namespace WelsaRio.Pages.App
             // 
             // tabGeneral
             // 
-            tabGeneral.Controls.Add(pnlMouse);
+            tabGeneral.Controls.Add(pnlGeneral);
             tabGeneral.Location = new Point(4, 22);
             tabGeneral.Name = "tabGeneral";
             tabGeneral.Padding = new Padding(3);
@@ -352,14 +352,14 @@ namespace WelsaRio.Pages.App
             tabGeneral.Text = "Geral";
             tabGeneral.UseVisualStyleBackColor = true;
             // 
-            // pnlMouse
+            // pnlGeneral
             // 
-            pnlMouse.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-            pnlMouse.Controls.Add(CmbPropertyChoiced);
-            pnlMouse.Location = new Point(3, 3);
-            pnlMouse.Name = "pnlMouse";
-            pnlMouse.Size = new Size(774, 410);
-            pnlMouse.TabIndex = 1;
+            pnlGeneral.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            pnlGeneral.Controls.Add(CmbPropertyChoiced);
+            pnlGeneral.Location = new Point(3, 3);
+            pnlGeneral.Name = "pnlGeneral";
+            pnlGeneral.Size = new Size(774, 410);
+            pnlGeneral.TabIndex = 1;
             // 
             // CmbPropertyChoiced
             // 
@@ -387,7 +387,7 @@ namespace WelsaRio.Pages.App
             // 
             // tabColor
             // 
-            tabColor.Controls.Add(pnlKeyboardText);
+            tabColor.Controls.Add(pnlColor);
             tabColor.Location = new Point(4, 22);
             tabColor.Name = "tabColor";
             tabColor.Padding = new Padding(3);
@@ -396,14 +396,14 @@ namespace WelsaRio.Pages.App
             tabColor.Text = "Cor";
             tabColor.UseVisualStyleBackColor = true;
             // 
-            // pnlKeyboardText
+            // pnlColor
             // 
-            pnlKeyboardText.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-            pnlKeyboardText.Controls.Add(CwlLed);
-            pnlKeyboardText.Location = new Point(3, 3);
-            pnlKeyboardText.Name = "pnlKeyboardText";
-            pnlKeyboardText.Size = new Size(774, 460);
-            pnlKeyboardText.TabIndex = 0;
+            pnlColor.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            pnlColor.Controls.Add(CwlLed);
+            pnlColor.Location = new Point(3, 3);
+            pnlColor.Name = "pnlColor";
+            pnlColor.Size = new Size(774, 460);
+            pnlColor.TabIndex = 0;
             // 
             // CwlLed
             // 
@@ -415,7 +415,7 @@ namespace WelsaRio.Pages.App
             // 
             // tabGroup
             // 
-            tabGroup.Controls.Add(pnlKeyboardKey);
+            tabGroup.Controls.Add(pnlGroup);
             tabGroup.Location = new Point(4, 22);
             tabGroup.Name = "tabGroup";
             tabGroup.Size = new Size(780, 466);
@@ -423,23 +423,23 @@ namespace WelsaRio.Pages.App
             tabGroup.Text = "Grupos";
             tabGroup.UseVisualStyleBackColor = true;
             // 
-            // pnlKeyboardKey
+            // pnlGroup
             // 
-            pnlKeyboardKey.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-            pnlKeyboardKey.Controls.Add(BtnLedRight04);
-            pnlKeyboardKey.Controls.Add(BtnLedRight03);
-            pnlKeyboardKey.Controls.Add(BtnLedRight02);
-            pnlKeyboardKey.Controls.Add(BtnLedRight01);
-            pnlKeyboardKey.Controls.Add(BtnLedLeft04);
-            pnlKeyboardKey.Controls.Add(BtnLedLeft03);
-            pnlKeyboardKey.Controls.Add(BtnLedLeft02);
-            pnlKeyboardKey.Controls.Add(BtnLedLeft01);
-            pnlKeyboardKey.Controls.Add(TxtGroupDescription);
-            pnlKeyboardKey.Controls.Add(pictureBox1);
-            pnlKeyboardKey.Location = new Point(3, 3);
-            pnlKeyboardKey.Name = "pnlKeyboardKey";
-            pnlKeyboardKey.Size = new Size(774, 460);
-            pnlKeyboardKey.TabIndex = 1;
+            pnlGroup.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            pnlGroup.Controls.Add(BtnLedRight04);
+            pnlGroup.Controls.Add(BtnLedRight03);
+            pnlGroup.Controls.Add(BtnLedRight02);
+            pnlGroup.Controls.Add(BtnLedRight01);
+            pnlGroup.Controls.Add(BtnLedLeft04);
+            pnlGroup.Controls.Add(BtnLedLeft03);
+            pnlGroup.Controls.Add(BtnLedLeft02);
+            pnlGroup.Controls.Add(BtnLedLeft01);
+            pnlGroup.Controls.Add(TxtGroupDescription);
+            pnlGroup.Controls.Add(pictureBox1);
+            pnlGroup.Location = new Point(3, 3);
+            pnlGroup.Name = "pnlGroup";
+            pnlGroup.Size = new Size(774, 460);
+            pnlGroup.TabIndex = 1;
             // 
             // TxtGroupDescription
             // 
@@ -601,11 +601,11 @@ namespace WelsaRio.Pages.App
             Text = "Configuração da função";
             tbcAction.ResumeLayout(false);
             tabGeneral.ResumeLayout(false);
-            pnlMouse.ResumeLayout(false);
+            pnlGeneral.ResumeLayout(false);
             tabColor.ResumeLayout(false);
-            pnlKeyboardText.ResumeLayout(false);
+            pnlColor.ResumeLayout(false);
             tabGroup.ResumeLayout(false);
-            pnlKeyboardKey.ResumeLayout(false);
+            pnlGroup.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)pictureBox1).EndInit();
             ResumeLayout(false);
             PerformLayout();
@@ -618,14 +618,14 @@ namespace WelsaRio.Pages.App
         private MaterialButton btnSaveConfig;
         private MaterialTabControl tbcAction;
         private TabPage tabGeneral;
-        private Panel pnlMouse;
+        private Panel pnlGeneral;
         private TabPage tabGroup;
         private TabPage tabColor;
-        private Panel pnlKeyboardText;
+        private Panel pnlColor;
         private MaterialTabSelector tbsAction;
         private Cyotek.Windows.Forms.ColorWheel CwlLed;
         private MaterialComboBox CmbPropertyChoiced;
-        private Panel pnlKeyboardKey;
+        private Panel pnlGroup;
         private MaterialLabel TxtGroupDescription;
         private DrawImage BtnLedLeft01;
         private PictureBox pictureBox1;
